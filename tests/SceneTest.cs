@@ -161,6 +161,18 @@ public abstract class SceneTest
 	}
 
 	/// <summary>
+	/// Shows the state's panel for the pet, with a tool under it as the scene holds it.
+	/// </summary>
+	protected T ShowWithTool<P, T>(State state, int pet) where P : Component where T : Component
+	{
+		Tool<T>(Part(Prefab<P>(state).transform, "holder", true).transform);
+		manager.CharacterNumber = pet;
+		navigation.PushPanel(state);
+		Frame();
+		return UnityEngine.Object.FindObjectOfType<T>();
+	}
+
+	/// <summary>
 	/// A tagged object a tool touches, in the scene.
 	/// </summary>
 	protected static GameObject Target(string tag, float alpha)

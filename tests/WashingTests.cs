@@ -1,7 +1,6 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using Object = UnityEngine.Object;
 using State = GameNavigationController.GameState;
 
 public class WashingTests : SceneTest
@@ -102,23 +101,13 @@ public class WashingTests : SceneTest
 		Assert.True((pet == 2 ? spa.catEars : spa.Dogsears)[1].GetComponent<TweenRotation>().enabled);
 	}
 
-	private SpaPanel Spa<T>(int pet, out T tool) where T : Component
-	{
-		SpaPanel prefab = Prefab<SpaPanel>(State.SpaPanel);
-		Tool<T>(Part(prefab.transform, "holder", true).transform);
-		manager.CharacterNumber = pet;
-		navigation.PushPanel(State.SpaPanel);
-		Frame();
-		tool = Object.FindObjectOfType<T>();
-		return Top<SpaPanel>();
-	}
-
 	[Theory]
 	[InlineData(0)]
 	[InlineData(3)]
 	public void J15_SpongeOverShampuBringsTheRinse(int pet)
 	{
-		SpaPanel spa = Spa(pet, out ApplyShampuSpongue sponge);
+		ApplyShampuSpongue sponge = ShowWithTool<SpaPanel, ApplyShampuSpongue>(State.SpaPanel, pet);
+		SpaPanel spa = Top<SpaPanel>();
 		GameObject shampu = Target("Shampu", 0f);
 		Rub(sponge, shampu, 10);
 		sponge.SendMessage("OnPress", true);
@@ -140,7 +129,8 @@ public class WashingTests : SceneTest
 	[InlineData(1)]
 	public void J16_RinseOverShampuBringsTheTowel(int pet)
 	{
-		SpaPanel spa = Spa(pet, out ApplyShower1 shower);
+		ApplyShower1 shower = ShowWithTool<SpaPanel, ApplyShower1>(State.SpaPanel, pet);
+		SpaPanel spa = Top<SpaPanel>();
 		GameObject shampu = Target("Shampu", 1f);
 		shower.showerPressed();
 		Assert.True(shower.showerParticles.emit);
@@ -157,7 +147,7 @@ public class WashingTests : SceneTest
 	public void J17_MagnifierOnAGermOpensGermKilling()
 	{
 		Prefab<GermKillingScreen>(State.GermKillingScene);
-		Spa(0, out ApplyMegnify megnify);
+		ApplyMegnify megnify = ShowWithTool<SpaPanel, ApplyMegnify>(State.SpaPanel, 0);
 		Collider germ = Target("Germ", 1f).GetComponent<BoxCollider>();
 		megnify.progressBar.SetActive(true);
 		megnify.SendMessage("OnTriggerEnter", germ);
