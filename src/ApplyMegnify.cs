@@ -27,11 +27,11 @@ public class ApplyMegnify : MonoBehaviour {
 	void OnTriggerEnter(Collider other)
 	{
 		        
-		// jump is never set true here, so repeated Germ contacts within the second can queue more
-		// than one Invoke.
+		// jump is set on the first Germ contact, so later contacts within the second queue no
+		// second Invoke.
 		if(other.gameObject.tag=="Germ" && pressed && !jump)
 		{
-			
+			jump=true;
 			Singleton<SoundManager>.Instance.PlayMegnifysound();
 			
 			

@@ -154,12 +154,14 @@ public class WashingTests : SceneTest
 		Assert.True(megnify.progressBar.activeSelf);
 		megnify.OnParentPressed();
 		megnify.SendMessage("OnTriggerEnter", germ);
+		megnify.SendMessage("OnTriggerEnter", Target("Germ", 1f).GetComponent<BoxCollider>());
 		Assert.False(megnify.progressBar.activeSelf);
 		Assert.Equal(1, Logged("[sound] megnifySound"));
 		EngineHost.Run(0.9f);
 		Assert.Equal(State.SpaPanel, navigation.NavigationStackPeek());
 		EngineHost.Run(0.2f);
 		Assert.Equal(State.GermKillingScene, navigation.NavigationStackPeek());
+		Assert.Equal(3, navigation.navigationStack.Count);
 		Assert.False(megnify.gameObject.activeSelf);
 	}
 
