@@ -39,5 +39,8 @@ public class StorePanel : BasePanel
 
 	public void OnRestoreButtonClicked()
 	{
+		Singleton<SoundManager>.Instance.PlayButtonSound();
+		GameNavigationController.Instance.PopMenu();
+		Singleton<InAppPurchases>.Instance.RestorePurchases();
 	}
 }
