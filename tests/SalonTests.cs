@@ -188,7 +188,7 @@ public class SalonTests : SceneTest
 	}
 
 	[Fact]
-	public void J30_Bow6TakesTheSecondCatBowSlot()
+	public void Bow6TakesTheSecondCatBowSlot()
 	{
 		MakeOver makeOver = ShowMakeOver(2);
 		makeOver.BowsItemClicked(new GameObject("0"));

@@ -84,7 +84,7 @@ public class WashingTests : SceneTest
 	[Theory]
 	[InlineData(2)]
 	[InlineData(1)]
-	public void J14_AfterGermKillingOnlyNextSlidesIn(int pet)
+	public void SpaAfterGermKillingOnlySlidesNextIn(int pet)
 	{
 		SpaPanel prefab = Prefab<SpaPanel>(State.SpaPanel);
 		prefab.progressBar.SetActive(true);
