@@ -104,8 +104,8 @@ public abstract class SceneTest
 		foreach (FieldInfo field in component.GetType().GetFields())
 		{
 			Type type = field.FieldType.IsArray ? field.FieldType.GetElementType() : field.FieldType.IsGenericType ? field.FieldType.GetGenericArguments()[0] : field.FieldType;
-			IList value = field.GetValue(component) as IList;
-			if ((field.GetValue(component) != null && (value == null || value.Count > 0)) || !typeof(UnityEngine.Object).IsAssignableFrom(type))
+			object value = field.GetValue(component);
+			if ((value != null && (!(value is IList) || ((IList)value).Count > 0)) || !typeof(UnityEngine.Object).IsAssignableFrom(type))
 			{
 				continue;
 			}
@@ -114,17 +114,16 @@ public abstract class SceneTest
 				field.SetValue(component, Item(component, type, field.Name));
 				continue;
 			}
-			object[] items = Enumerable.Range(0, 12).Select(i => Item(component, type, field.Name + i)).ToArray();
 			IList list = field.FieldType.IsArray ? Array.CreateInstance(type, 12) : (IList)Activator.CreateInstance(field.FieldType);
 			for (int i = 0; i < 12; i++)
 			{
 				if (list is Array)
 				{
-					list[i] = items[i];
+					list[i] = Item(component, type, field.Name + i);
 				}
 				else
 				{
-					list.Add(items[i]);
+					list.Add(Item(component, type, field.Name + i));
 				}
 			}
 			field.SetValue(component, list);
