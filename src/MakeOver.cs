@@ -362,6 +362,7 @@ public class MakeOver : BasePanel {
 						Singleton<GameManager>.Instance.catBowCheck = true;
 					}else {
 						catBow1.gameObject.SetActive(false);
+						catBow1.mainTexture = null;
 						catBows.gameObject.SetActive(true);
 						catBows.mainTexture =Resources.Load<Texture> ("Cats/Bows/" + ItemName.name);
 						catBows.MakePixelPerfect ();

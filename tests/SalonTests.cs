@@ -197,6 +197,10 @@ public class SalonTests : SceneTest
 		Assert.False(makeOver.catBows.gameObject.activeSelf);
 		Assert.Equal("Bow6", makeOver.catBow1.mainTexture.name);
 		Assert.True(manager.catBowCheck);
+		Prefab<FinalScreen>(State.FinalScreen);
+		makeOver.BowsItemClicked(new GameObject("4"));
+		makeOver.NextButtonClicked();
+		Assert.Equal("4", manager.bowName);
 	}
 
 	[Fact]
