@@ -30,8 +30,8 @@ public class EmitCelebrationParticle : MonoBehaviour {
 	{
 		GetComponent<ParticleEmitter>().emit=true;
         GetComponent<AudioSource>().Play();
-		// A second call within two seconds queues a second stop, which may cut the later burst
-		// short.
+		// A call within two seconds of another drops the earlier stop, so each burst lasts two seconds.
+		CancelInvoke("StopEmittingParticles");
 		Invoke("StopEmittingParticles",2);
 	}
 	

@@ -23,6 +23,7 @@ public class EmitShineParticles : MonoBehaviour
 	{
 		GetComponent<ParticleEmitter>().emit = true;
 		GetComponent<AudioSource>().Play();
+		CancelInvoke("StopEmittingParticles");
 		Invoke("StopEmittingParticles", 2);
 	}
 

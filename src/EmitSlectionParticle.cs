@@ -30,8 +30,8 @@ public class EmitSlectionParticle : MonoBehaviour {
 	{
         GetComponent<ParticleEmitter>().emit = true;
         GetComponent<AudioSource>().Play();
-		// Overlapping calls each queue their own stop, so the earlier stop can end a later burst
-		// early.
+		// Overlapping calls drop the earlier stop, so a later burst is not ended early.
+		CancelInvoke("StopEmittingParticles");
 		Invoke("StopEmittingParticles",2);
 	}
 	

@@ -254,6 +254,11 @@ namespace UnityEngine
 			EngineHost.invokes.RemoveAll(i => i.target == this);
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			EngineHost.invokes.RemoveAll(i => i.target == this && i.method == methodName);
+		}
+
 		public static void print(object message)
 		{
 			Debug.Log(message);
