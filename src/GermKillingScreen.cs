@@ -42,9 +42,9 @@ public class GermKillingScreen : BasePanel
 			Furs[3].mainTexture = Resources.Load<Texture>("HairsDarkbrown/4");
 			Furs[4].mainTexture = Resources.Load<Texture>("HairsDarkbrown/5");
 			Furs[5].mainTexture = Resources.Load<Texture>("HairsDarkbrown/6");
-			for (int j = 0; j < Furs.Length; j++)
+			for (int i = 0; i < Furs.Length; i++)
 			{
-				Furs[j].MakePixelPerfect();
+				Furs[i].MakePixelPerfect();
 			}
 		}
 		else if (Singleton<GameManager>.Instance.CharacterNumber == 2)
@@ -55,9 +55,9 @@ public class GermKillingScreen : BasePanel
 			Furs[3].mainTexture = Resources.Load<Texture>("HairsWhite/4");
 			Furs[4].mainTexture = Resources.Load<Texture>("HairsWhite/5");
 			Furs[5].mainTexture = Resources.Load<Texture>("HairsWhite/6");
-			for (int k = 0; k < Furs.Length; k++)
+			for (int i = 0; i < Furs.Length; i++)
 			{
-				Furs[k].MakePixelPerfect();
+				Furs[i].MakePixelPerfect();
 			}
 		}
 		else if (Singleton<GameManager>.Instance.CharacterNumber == 3)
@@ -68,9 +68,9 @@ public class GermKillingScreen : BasePanel
 			Furs[3].mainTexture = Resources.Load<Texture>("HairsBrown/4");
 			Furs[4].mainTexture = Resources.Load<Texture>("HairsBrown/5");
 			Furs[5].mainTexture = Resources.Load<Texture>("HairsBrown/6");
-			for (int l = 0; l < Furs.Length; l++)
+			for (int i = 0; i < Furs.Length; i++)
 			{
-				Furs[l].MakePixelPerfect();
+				Furs[i].MakePixelPerfect();
 			}
 		}
 		Singleton<GameManager>.Instance.becteriaKilling = true;
@@ -81,8 +81,8 @@ public class GermKillingScreen : BasePanel
 	{
 		// The integer Random.Range excludes its max, so each tick shows 1 or 2 germs. The same
 		// germ can be picked twice.
-		int num = Random.Range(1, 3);
-		for (int i = 0; i < num; i++)
+		int count = Random.Range(1, 3);
+		for (int i = 0; i < count; i++)
 		{
 			int index = Random.Range(0, germs.Count);
 			germs[index].GetComponent<TweenPosition>().ResetToBeginning();

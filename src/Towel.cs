@@ -85,19 +85,19 @@ public class Towel : MonoBehaviour
                 scissorsObjects[3].gameObject.SetActive(true);
 				// Turning lips off then on restarts any OnEnable behavior, such as tweens, on
 				// them.
-				for(int abc=0;abc<happyLips.Length;abc++)
+				for(int i=0;i<happyLips.Length;i++)
 				{
-					happyLips[abc].gameObject.SetActive(false);
+					happyLips[i].gameObject.SetActive(false);
 					
 				}
-				for(int abc=0;abc<happyLips.Length;abc++)
+				for(int i=0;i<happyLips.Length;i++)
 				{
-					happyLips[abc].gameObject.SetActive(true);
+					happyLips[i].gameObject.SetActive(true);
 					
 				}
-			for(int abc=0;abc<sadLips.Length;abc++)
+			for(int i=0;i<sadLips.Length;i++)
 				{
-					sadLips[abc].gameObject.SetActive(false);
+					sadLips[i].gameObject.SetActive(false);
 					
 				}
 				
