@@ -6,7 +6,7 @@ using UnityEngine;
 /// result in GameManager.
 /// </summary>
 public class MakeOver : BasePanel {
-	BaseItem itemsToUnlock;
+	BaseItem itemToUnlock;
 	public GameObject nextButton;
 	public GameObject backButton;
 	public GameObject[]		subScrollViews;
@@ -228,21 +228,21 @@ public class MakeOver : BasePanel {
 
 	}
 
-	public void GlassesItemClicked(GameObject ItemName){
+	public void GlassesItemClicked(GameObject item){
 
 		// Bin is checked before the dictionary lookup, so it never has to be a key. It clears both
 		// the cat and dog slots, but leaves the used flags and the Next button as they are.
-		if (ItemName.name == "Bin") {
+		if (item.name == "Bin") {
 			catGlasses.mainTexture = null;
 			dogGlasses.mainTexture = null;
 		} else {
 			
 			// The clicked object's name must be a key in glassesDictionary, or the lookup throws.
 			// The same name is also used as the texture file name.
-			itemsToUnlock = Singleton<GameManager>.Instance.glassesDictionary [ItemName.name];
+			itemToUnlock = Singleton<GameManager>.Instance.glassesDictionary [item.name];
 			
 			Singleton<SoundManager>.Instance.PlayButton1Sound();
-			if (!Singleton<GameManager>.Instance.glassesDictionary [ItemName.name].isLocked) {
+			if (!Singleton<GameManager>.Instance.glassesDictionary [item.name].isLocked) {
 				EmitShineParticles.Instance.EmitTheParticles ();
 
 				glassesUsed = true;
@@ -250,12 +250,12 @@ public class MakeOver : BasePanel {
 				if ((Singleton<GameManager>.Instance.CharacterNumber == 0 || Singleton<GameManager>.Instance.CharacterNumber == 2)) {	// if Cat 
 					startCatEars ();
 					StartCatTailMovement ();
-					catGlasses.mainTexture = Resources.Load<Texture> ("Cats/Glasses/" + ItemName.name);
+					catGlasses.mainTexture = Resources.Load<Texture> ("Cats/Glasses/" + item.name);
 					catGlasses.MakePixelPerfect ();
 				} else if ((Singleton<GameManager>.Instance.CharacterNumber == 1 || Singleton<GameManager>.Instance.CharacterNumber == 3)) {		// if Dog 
 					DogEarsMovement ();
 					DogTailMovement ();
-					dogGlasses.mainTexture = Resources.Load<Texture> ("Dogs/Glasses/" + ItemName.name);
+					dogGlasses.mainTexture = Resources.Load<Texture> ("Dogs/Glasses/" + item.name);
 					dogGlasses.MakePixelPerfect ();
 				}
 
@@ -272,9 +272,9 @@ public class MakeOver : BasePanel {
 
 				// A locked item passes the item, its category label and its grid thumbnail to
 				// InAppPurchases before the video popup is pushed.
-				Singleton<InAppPurchases>.Instance.itemToUnlock =itemsToUnlock;
+				Singleton<InAppPurchases>.Instance.itemToUnlock =itemToUnlock;
 				Singleton<InAppPurchases>.Instance.itemToUnlockText = "Glasses"	;
-				Singleton<InAppPurchases>.Instance.itemToUnlockTexture =  ItemName.gameObject.GetComponent<UITexture>().mainTexture;
+				Singleton<InAppPurchases>.Instance.itemToUnlockTexture =  item.gameObject.GetComponent<UITexture>().mainTexture;
 				GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopUp);
 
 			}
@@ -282,15 +282,15 @@ public class MakeOver : BasePanel {
 	}
 //end
 
-	public void HatsItemClicked(GameObject ItemName){
-		if (ItemName.name == "Bin") {
+	public void HatsItemClicked(GameObject item){
+		if (item.name == "Bin") {
 			catHats.mainTexture = null;
 			dogHat1.mainTexture = null;
 			dogHats.mainTexture = null;
 		} else {
-		itemsToUnlock = Singleton<GameManager>.Instance.hatsDictionary[ItemName.name];
+		itemToUnlock = Singleton<GameManager>.Instance.hatsDictionary[item.name];
 		Singleton<SoundManager>.Instance.PlayButton1Sound();
-		if(!Singleton<GameManager>.Instance.hatsDictionary[ItemName.name].isLocked){
+		if(!Singleton<GameManager>.Instance.hatsDictionary[item.name].isLocked){
 				EmitShineParticles.Instance.EmitTheParticles ();
 
 				hatsUsed = true;
@@ -300,7 +300,7 @@ public class MakeOver : BasePanel {
 					startCatEars ();
 					StartCatTailMovement ();
 
-						catHats.mainTexture =Resources.Load<Texture> ("Cats/Hats/" + ItemName.name);
+						catHats.mainTexture =Resources.Load<Texture> ("Cats/Hats/" + item.name);
 						catHats.MakePixelPerfect ();
 						catHats.GetComponent<adjustBowPosition> ().adjustPosition ();
 				} else if ((Singleton<GameManager>.Instance.CharacterNumber == 1 || Singleton < GameManager >.Instance.CharacterNumber == 3)) {   // if Dog 
@@ -308,7 +308,7 @@ public class MakeOver : BasePanel {
 					DogTailMovement ();
 
 					dogHats.gameObject.SetActive(true);
-					dogHats.mainTexture =Resources.Load<Texture> ("Dogs/Hats/" + ItemName.name);
+					dogHats.mainTexture =Resources.Load<Texture> ("Dogs/Hats/" + item.name);
 					dogHats.MakePixelPerfect ();
 					dogHats.GetComponent<adjustBowPosition> ().adjustPosition ();
 
@@ -324,9 +324,9 @@ public class MakeOver : BasePanel {
 				else {
 
 
-				Singleton<InAppPurchases>.Instance.itemToUnlock =itemsToUnlock;
+				Singleton<InAppPurchases>.Instance.itemToUnlock =itemToUnlock;
 				Singleton<InAppPurchases>.Instance.itemToUnlockText = "Hat"	;
-					Singleton<InAppPurchases>.Instance.itemToUnlockTexture =  ItemName.gameObject.GetComponent<UITexture>().mainTexture;
+					Singleton<InAppPurchases>.Instance.itemToUnlockTexture =  item.gameObject.GetComponent<UITexture>().mainTexture;
 				GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopUp);
 
 			}
@@ -334,15 +334,15 @@ public class MakeOver : BasePanel {
 	}
 
 // Bows Selection Script
-	public void BowsItemClicked(GameObject ItemName){
-		if (ItemName.name == "Bin") {
+	public void BowsItemClicked(GameObject item){
+		if (item.name == "Bin") {
 			catBow1.mainTexture = null;
 			catBows.mainTexture = null;
 			dogBows.mainTexture = null;
 		} else {
-			itemsToUnlock = Singleton<GameManager>.Instance.bowsDictionary[ItemName.name];
+			itemToUnlock = Singleton<GameManager>.Instance.bowsDictionary[item.name];
 			Singleton<SoundManager>.Instance.PlayButton1Sound();
-			if(!Singleton<GameManager>.Instance.bowsDictionary[ItemName.name].isLocked){
+			if(!Singleton<GameManager>.Instance.bowsDictionary[item.name].isLocked){
 				EmitShineParticles.Instance.EmitTheParticles ();
 
 				bowsUsed = true;
@@ -354,17 +354,17 @@ public class MakeOver : BasePanel {
 
 					// Bow6 goes in the separate catBow1 slot. The other slot is hidden so only one
 					// bow shows, and catBowCheck records which slot is in use.
-					if(ItemName.name == "Bow6"){
+					if(item.name == "Bow6"){
 						catBow1.gameObject.SetActive(true);
 						catBows.gameObject.SetActive(false);
-						catBow1.mainTexture =Resources.Load<Texture> ("Cats/Bows/" + ItemName.name);
+						catBow1.mainTexture =Resources.Load<Texture> ("Cats/Bows/" + item.name);
 						catBow1.MakePixelPerfect ();
 						Singleton<GameManager>.Instance.catBowCheck = true;
 					}else {
 						catBow1.gameObject.SetActive(false);
 						catBow1.mainTexture = null;
 						catBows.gameObject.SetActive(true);
-						catBows.mainTexture =Resources.Load<Texture> ("Cats/Bows/" + ItemName.name);
+						catBows.mainTexture =Resources.Load<Texture> ("Cats/Bows/" + item.name);
 						catBows.MakePixelPerfect ();
 						Singleton<GameManager>.Instance.catBowCheck = false;
 					}
@@ -376,7 +376,7 @@ public class MakeOver : BasePanel {
 					DogEarsMovement ();
 					DogTailMovement ();
 
-					dogBows.mainTexture =Resources.Load<Texture> ("Cats/Bows/" + ItemName.name);
+					dogBows.mainTexture =Resources.Load<Texture> ("Cats/Bows/" + item.name);
 					dogBows.MakePixelPerfect ();
 					dogBows.GetComponent<adjustBowPosition> ().adjustPosition ();
 				}
@@ -386,9 +386,9 @@ public class MakeOver : BasePanel {
 				}
 			}
 			else {
-				Singleton<InAppPurchases>.Instance.itemToUnlock =itemsToUnlock;
+				Singleton<InAppPurchases>.Instance.itemToUnlock =itemToUnlock;
 				Singleton<InAppPurchases>.Instance.itemToUnlockText = "Bow"	;
-				Singleton<InAppPurchases>.Instance.itemToUnlockTexture =  ItemName.gameObject.GetComponent<UITexture>().mainTexture;
+				Singleton<InAppPurchases>.Instance.itemToUnlockTexture =  item.gameObject.GetComponent<UITexture>().mainTexture;
 				GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopUp);
 
 			}
@@ -397,14 +397,14 @@ public class MakeOver : BasePanel {
 
 // End Bows Selection Script
 
-	public void AddOnItemClicked(GameObject ItemName){
-		if (ItemName.name == "Bin") {
+	public void AddOnItemClicked(GameObject item){
+		if (item.name == "Bin") {
 			catAddOn.mainTexture = null;
 			dogAddOn.mainTexture = null;
 		} else {
-		itemsToUnlock = Singleton<GameManager>.Instance.addOnsDictionary[ItemName.name];
+		itemToUnlock = Singleton<GameManager>.Instance.addOnsDictionary[item.name];
 		Singleton<SoundManager>.Instance.PlayButton1Sound();
-		if(!Singleton<GameManager>.Instance.addOnsDictionary[ItemName.name].isLocked){
+		if(!Singleton<GameManager>.Instance.addOnsDictionary[item.name].isLocked){
 				EmitShineParticles.Instance.EmitTheParticles ();
 				addOnUsed = true;
 
@@ -413,7 +413,7 @@ public class MakeOver : BasePanel {
 					startCatEars ();
 					StartCatTailMovement ();
 
-						catAddOn.mainTexture = Resources.Load<Texture> ("Cats/Addons/" + ItemName.name);
+						catAddOn.mainTexture = Resources.Load<Texture> ("Cats/Addons/" + item.name);
 						catAddOn.MakePixelPerfect ();
 						catAddOn.GetComponent<adjustBowPosition> ().adjustPosition ();
 					
@@ -421,7 +421,7 @@ public class MakeOver : BasePanel {
 					DogEarsMovement ();
 					DogTailMovement ();
 
-					dogAddOn.mainTexture = Resources.Load<Texture> ("Dogs/Addons/" + ItemName.name);
+					dogAddOn.mainTexture = Resources.Load<Texture> ("Dogs/Addons/" + item.name);
 					dogAddOn.MakePixelPerfect ();
 					dogAddOn.GetComponent<adjustBowPosition> ().adjustPosition ();
 				}
@@ -432,10 +432,10 @@ public class MakeOver : BasePanel {
 				}
 				else {
 
-				Singleton<InAppPurchases>.Instance.itemToUnlock =itemsToUnlock;
+				Singleton<InAppPurchases>.Instance.itemToUnlock =itemToUnlock;
 				// The popup label for this category is "Hairs".
 				Singleton<InAppPurchases>.Instance.itemToUnlockText = "Hairs"	;
-				Singleton<InAppPurchases>.Instance.itemToUnlockTexture =  ItemName.gameObject.GetComponent<UITexture>().mainTexture;
+				Singleton<InAppPurchases>.Instance.itemToUnlockTexture =  item.gameObject.GetComponent<UITexture>().mainTexture;
 				GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopUp);
 
 			}
