@@ -1,9 +1,8 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 public class SelectionScreenPanel : BasePanel
 {
-	private BaseItem itemsToUnlock;
+	private BaseItem itemToUnlock;
 
 	public GameObject[] charactersInGrid;
 
@@ -29,39 +28,34 @@ public class SelectionScreenPanel : BasePanel
 	}
 
 	/// <summary>
-	/// Grid slot num pairs with the num-th key the dictionary enumerates. The charactersInGrid
+	/// The n-th grid slot pairs with the n-th key the dictionary enumerates. The charactersInGrid
 	/// order must therefore match that key order, and slots must cover every key.
 	/// </summary>
 	public void InitializeCharactersArray()
 	{
-		int num = 0;
-		using (Dictionary<string, BaseItem>.KeyCollection.Enumerator enumerator = Singleton<GameManager>.Instance.charactersDictionary.Keys.GetEnumerator())
+		int counter = 0;
+		foreach (string current in Singleton<GameManager>.Instance.charactersDictionary.Keys)
 		{
-			while (enumerator.MoveNext())
+			if (!Singleton<GameManager>.Instance.charactersDictionary[current].isLocked)
 			{
-				string current = enumerator.Current;
-				if (!Singleton<GameManager>.Instance.charactersDictionary[current].isLocked)
-				{
-					this.charactersInGrid[num].SetActive(true);
-					// Unlocked slots are activated with their first child hidden. Locked slots
-					// keep their scene state.
-					this.charactersInGrid[num].transform.GetChild(0).gameObject.SetActive(false);
-				}
-				num++;
+				this.charactersInGrid[counter].SetActive(true);
+				// Unlocked slots are activated with their first child hidden. Locked slots
+				// keep their scene state.
+				this.charactersInGrid[counter].transform.GetChild(0).gameObject.SetActive(false);
 			}
+			counter++;
 		}
 	}
 
-	public void OnCharacterSelection(GameObject characterName)
+	public void OnCharacterSelection(GameObject character)
 	{
 		// The button's name is both the dictionary key and the parsed CharacterNumber, so it must
 		// be a numeral like "0". An unknown name throws KeyNotFoundException.
-		this.itemsToUnlock = Singleton<GameManager>.Instance.charactersDictionary[characterName.name];
+		this.itemToUnlock = Singleton<GameManager>.Instance.charactersDictionary[character.name];
 		Singleton<SoundManager>.Instance.PlayButton1Sound();
-		if (!Singleton<GameManager>.Instance.charactersDictionary[characterName.name].isLocked)
+		if (!Singleton<GameManager>.Instance.charactersDictionary[character.name].isLocked)
 		{
-			int num = int.Parse(characterName.name);
-			Singleton<GameManager>.Instance.CharacterNumber = num;
+			Singleton<GameManager>.Instance.CharacterNumber = int.Parse(character.name);
 			if (Singleton<GameManager>.Instance.CharacterNumber == 0 || Singleton<GameManager>.Instance.CharacterNumber == 2)
 			{
 				Singleton<SoundManager>.Instance.PlaycharacterSound();
@@ -79,9 +73,9 @@ public class SelectionScreenPanel : BasePanel
 		{
 			// The locked item, its name and its texture are set before the push so they are in
 			// place when the unlock popup opens.
-			Singleton<InAppPurchases>.Instance.itemToUnlock = this.itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = Singleton<GameManager>.Instance.charactersDictionary[characterName.name].itemName;
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = characterName.gameObject.GetComponent<UITexture>().mainTexture;
+			Singleton<InAppPurchases>.Instance.itemToUnlock = this.itemToUnlock;
+			Singleton<InAppPurchases>.Instance.itemToUnlockText = Singleton<GameManager>.Instance.charactersDictionary[character.name].itemName;
+			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = character.gameObject.GetComponent<UITexture>().mainTexture;
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 	}
