@@ -27,9 +27,9 @@ public class RateScript : BasePanel
 	{
 		this.stars = new List<GameObject>();
 		// Child order under starsRoot sets which stars Enable fills.
-		foreach (Transform transform in this.starsRoot.transform)
+		foreach (Transform child in this.starsRoot.transform)
 		{
-			this.stars.Add(transform.gameObject);
+			this.stars.Add(child.gameObject);
 		}
 		this.currentStars = 1;
 	}
@@ -56,9 +56,9 @@ public class RateScript : BasePanel
 		Singleton<SoundManager>.Instance.PlayButtonSound();
 		// Each star's GameObject name must be its number. A non-numeric name throws in int.Parse,
 		// and a number above the child count throws in Enable.
-		int num = int.Parse(star.gameObject.name);
-		this.Enable(num);
-		this.currentStars = num;
+		int starCount = int.Parse(star.gameObject.name);
+		this.Enable(starCount);
+		this.currentStars = starCount;
 	}
 
 	public void btnNotNow()
@@ -89,15 +89,7 @@ public class RateScript : BasePanel
 		string recipient = "feedback@studio.example";
 		string subject = this.MyEscapeURL("Deficiencies in " + Constants.GAME_NAME);
 		string body = this.MyEscapeURL("Hello! Following is what I think can improve the game " + Constants.GAME_NAME + "\n");
-		Application.OpenURL(string.Concat(new string[]
-		{
-			"mailto:",
-			recipient,
-			"?subject=",
-			subject,
-			"&body=",
-			body
-		}));
+		Application.OpenURL("mailto:" + recipient + "?subject=" + subject + "&body=" + body);
 	}
 
 	private string MyEscapeURL(string url)
