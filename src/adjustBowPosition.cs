@@ -21,42 +21,42 @@ public class adjustBowPosition : MonoBehaviour
 		// Needs a UITexture with a texture assigned; it is fetched anew for each check.
 		if (GetComponent<UITexture> ().mainTexture.name == "0") {	
 		
-			transform.localPosition = new Vector3 (bowpositions [0].x, bowpositions [0].y, bowpositions [0].z);
+			transform.localPosition = bowpositions [0];
 			
 		}
 		if (GetComponent<UITexture> ().mainTexture.name == "1") {	
 		
-			transform.localPosition = new Vector3 (bowpositions [1].x, bowpositions [1].y, bowpositions [1].z);
+			transform.localPosition = bowpositions [1];
 			
 		}
 		if (GetComponent<UITexture> ().mainTexture.name == "2") {	
 		
-			transform.localPosition = new Vector3 (bowpositions [2].x, bowpositions [2].y, bowpositions [2].z);
+			transform.localPosition = bowpositions [2];
 			
 		}
 		if (GetComponent<UITexture> ().mainTexture.name == "3") {	
 		
-			transform.localPosition = new Vector3 (bowpositions [3].x, bowpositions [3].y, bowpositions [3].z);
+			transform.localPosition = bowpositions [3];
 			
 		}
 		if (GetComponent<UITexture> ().mainTexture.name == "4") {	
 		
-			transform.localPosition = new Vector3 (bowpositions [4].x, bowpositions [4].y, bowpositions [4].z);
+			transform.localPosition = bowpositions [4];
 			
 		}
 		if (GetComponent<UITexture> ().mainTexture.name == "5") {	
 		
-			transform.localPosition = new Vector3 (bowpositions [5].x, bowpositions [5].y, bowpositions [5].z);
+			transform.localPosition = bowpositions [5];
 			
 		}
 		if (GetComponent<UITexture> ().mainTexture.name == "6") {	
 		
-			transform.localPosition = new Vector3 (bowpositions [6].x, bowpositions [6].y, bowpositions [6].z);
+			transform.localPosition = bowpositions [6];
 			
 		}
 		if (GetComponent<UITexture> ().mainTexture.name == "7") {	
 		
-			transform.localPosition = new Vector3 (bowpositions [7].x, bowpositions [7].y, bowpositions [7].z);
+			transform.localPosition = bowpositions [7];
 			
 		}
 	}
